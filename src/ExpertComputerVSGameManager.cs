@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -443,5 +444,189 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
             // when MovesList is empty.
             ValueReturned = FindBestPlace4Set();
         }
+    }
+
+    public string board;
+    public int ValueReturned;
+    public List<Move> MovesList = new List<Move>();
+    // Index n (1 to 16) is a mill of the player on line n, n + 16 one of the computer.
+    public bool[] MillFoundBarwanjya = new bool[33];
+    public bool[] BarwanjyaKeys = new bool[327];
+
+    // The 24 points, from index 1: 0 empty, 1 the player, 2 the computer.
+    public int[] BoardPoints = new int[25];
+
+    // The boards before the last placement's board, newest first, as a Move row records them.
+    private string[] OldBoards = new string[4];
+
+    private DataService dataService;
+
+    // The 16 lines in the order CheckBarwajya numbers them: the outer, middle and inner squares,
+    // then the four cross lines.
+    private static readonly int[,] MillLines =
+    {
+        { 1, 2, 3 }, { 3, 4, 5 }, { 5, 6, 7 }, { 7, 8, 1 },
+        { 9, 10, 11 }, { 11, 12, 13 }, { 13, 14, 15 }, { 15, 16, 9 },
+        { 17, 18, 19 }, { 19, 20, 21 }, { 21, 22, 23 }, { 23, 24, 17 },
+        { 2, 10, 18 }, { 4, 12, 20 }, { 6, 14, 22 }, { 8, 16, 24 }
+    };
+
+    void Awake()
+    {
+        dataService = new DataService("Moves.db");
+    }
+
+    /// <summary>
+    /// A tap on board point Point. An empty point takes the player's piece, and the computer then
+    /// places on the point that SelectMatched chooses, if any point is left.
+    /// </summary>
+    public void PointTapped(int Point)
+    {
+        if (!IsEmptyPlace(Point))
+        {
+            return;
+        }
+        PlacePiece(Point, 1);
+        SelectMatched();
+        if (IsEmptyPlace(ValueReturned))
+        {
+            PlacePiece(ValueReturned, 2);
+        }
+    }
+
+    // Places and records a piece of Player (1 the player, 2 the computer).
+    private void PlacePiece(int Point, int Player)
+    {
+        string Before = GetBoardState();
+        BoardPoints[Point] = Player;
+        FindMills();
+        int Code = CheckBarwajya();
+        if (Code != 0)
+        {
+            Debug.Log("Barwanjya " + Code);
+        }
+        bool ClosedMill = false;
+        for (int line = 1; line <= 16; line++)
+        {
+            if ((MillLines[line - 1, 0] == Point || MillLines[line - 1, 1] == Point || MillLines[line - 1, 2] == Point) && MillFoundBarwanjya[line + (Player - 1) * 16])
+            {
+                ClosedMill = true;
+            }
+        }
+        dataService._connection.Insert(new Move
+        {
+            board = Before,
+            Oldboard = OldBoards[0],
+            Oldboard2 = OldBoards[1],
+            Oldboard3 = OldBoards[2],
+            Oldboard4 = OldBoards[3],
+            To = Point,
+            Player = Player,
+            isMill = ClosedMill ? 1 : 0,
+            NumOfMillsPC = MillFoundBarwanjya.Skip(17).Count(m => m),
+            NumOfMillsME = MillFoundBarwanjya.Skip(1).Take(16).Count(m => m)
+        });
+        OldBoards = new[] { Before, OldBoards[0], OldBoards[1], OldBoards[2] };
+    }
+
+    // Sets MillFoundBarwanjya from the board.
+    private void FindMills()
+    {
+        for (int line = 1; line <= 16; line++)
+        {
+            MillFoundBarwanjya[line] = CountOnLine(line, 1) == 3;
+            MillFoundBarwanjya[line + 16] = CountOnLine(line, 2) == 3;
+        }
+    }
+
+    private int CountOnLine(int line, int Player)
+    {
+        int Count = 0;
+        for (int i = 0; i < 3; i++)
+        {
+            if (BoardPoints[MillLines[line - 1, i]] == Player)
+            {
+                Count++;
+            }
+        }
+        return Count;
+    }
+
+    public string GetBoardState()
+    {
+        return string.Concat(BoardPoints.Skip(1));
+    }
+
+    // Fills MovesList with the recorded moves for this board.
+    private void GetDB(string Board)
+    {
+        MovesList = dataService._connection.Table<Move>().Where(a => a.board == Board).ToList();
+    }
+
+    private bool IsEmptyPlace(int Point)
+    {
+        return Point >= 1 && Point <= 24 && BoardPoints[Point] == 0;
+    }
+
+    /// <summary>
+    /// Closes one of the computer's mills, else blocks one of the player's, else takes the first
+    /// empty point. Returns 0 when no point is empty.
+    /// </summary>
+    private int FindBestPlace4Set()
+    {
+        for (int Player = 2; Player >= 1; Player--)
+        {
+            for (int line = 0; line < 16; line++)
+            {
+                if (OpenMill(MillLines[line, 0], MillLines[line, 1], MillLines[line, 2], Player))
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        if (IsEmptyPlace(MillLines[line, i]))
+                        {
+                            return MillLines[line, i];
+                        }
+                    }
+                }
+            }
+        }
+        for (int Point = 1; Point <= 24; Point++)
+        {
+            if (IsEmptyPlace(Point))
+            {
+                return Point;
+            }
+        }
+        return 0;
+    }
+
+    // Two of a, b and c are the player's and the third is empty.
+    private bool InnerThereisOpenMillOther(int a, int b, int c, int line)
+    {
+        return OpenMill(a, b, c, 1);
+    }
+
+    // Two of a, b and c are the computer's and the third is empty.
+    private bool InnerThereisOpenMillPC(int a, int b, int c, int line)
+    {
+        return OpenMill(a, b, c, 2);
+    }
+
+    private bool OpenMill(int a, int b, int c, int Player)
+    {
+        int Held = (BoardPoints[a] == Player ? 1 : 0) + (BoardPoints[b] == Player ? 1 : 0) + (BoardPoints[c] == Player ? 1 : 0);
+        return Held == 2 && (IsEmptyPlace(a) || IsEmptyPlace(b) || IsEmptyPlace(c));
+    }
+
+    // The gap is empty and the player holds the point next to it.
+    private bool InerThereisOpenMillOtherCondition2(int Gap, int From)
+    {
+        return IsEmptyPlace(Gap) && BoardPoints[From] == 1;
+    }
+
+    // The gap is empty and the computer holds the point next to it.
+    private bool InerThereisOpenMillPCCondition2(int Gap, int From)
+    {
+        return IsEmptyPlace(Gap) && BoardPoints[From] == 2;
     }
 }

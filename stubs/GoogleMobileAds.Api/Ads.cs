@@ -1,0 +1,124 @@
+// Stand-in for the Google Mobile Ads plugin (an ad service is not rebuilt): every ad loads at once
+// and raises its events; an interstitial counts its showings.
+using System;
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Api
+{
+	public enum Gender
+	{
+		Unknown,
+		Male,
+		Female
+	}
+
+	public enum AdPosition
+	{
+		Top,
+		Bottom
+	}
+
+	public class AdSize
+	{
+		public readonly int Width, Height;
+
+		public AdSize(int width, int height)
+		{
+			Width = width;
+			Height = height;
+		}
+	}
+
+	public class AdRequest
+	{
+		public const string TestDeviceSimulator = "SIMULATOR";
+
+		public readonly List<string> TestDevices = new List<string>();
+		public readonly List<string> Keywords = new List<string>();
+		public readonly Dictionary<string, string> Extras = new Dictionary<string, string>();
+		public Gender Gender;
+		public DateTime? Birthday;
+		public bool? ChildDirected;
+
+		public class Builder
+		{
+			readonly AdRequest request = new AdRequest();
+
+			public Builder AddTestDevice(string deviceId) { request.TestDevices.Add(deviceId); return this; }
+			public Builder AddKeyword(string keyword) { request.Keywords.Add(keyword); return this; }
+			public Builder SetGender(Gender gender) { request.Gender = gender; return this; }
+			public Builder SetBirthday(DateTime birthday) { request.Birthday = birthday; return this; }
+			public Builder TagForChildDirectedTreatment(bool tag) { request.ChildDirected = tag; return this; }
+			public Builder AddExtra(string key, string value) { request.Extras[key] = value; return this; }
+			public AdRequest Build() { return request; }
+		}
+	}
+
+	public class AdFailedToLoadEventArgs : EventArgs
+	{
+		public string Message;
+	}
+
+	public class Reward : EventArgs
+	{
+		public string Type;
+		public double Amount;
+	}
+
+	public abstract class Ad
+	{
+		public event EventHandler<EventArgs> OnAdLoaded;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		public event EventHandler<EventArgs> OnAdOpening;
+		public event EventHandler<EventArgs> OnAdClosed;
+		public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+		protected bool loaded;
+
+		public void LoadAd(AdRequest request)
+		{
+			loaded = true;
+			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+		}
+
+		protected void Opening()
+		{
+			OnAdOpening?.Invoke(this, EventArgs.Empty);
+		}
+	}
+
+	public class BannerView : Ad
+	{
+		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
+		{
+		}
+	}
+
+	public class InterstitialAd : Ad
+	{
+		public static int Shown;
+
+		public InterstitialAd(string adUnitId)
+		{
+		}
+
+		public bool IsLoaded()
+		{
+			return loaded;
+		}
+
+		public void Show()
+		{
+			Shown++;
+			Opening();
+		}
+	}
+
+	public class NativeExpressAdView
+	{
+	}
+
+	public class RewardBasedVideoAd
+	{
+	}
+}
