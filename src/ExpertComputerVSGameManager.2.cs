@@ -438,7 +438,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
         }
         if (InnerThereisOpenMillPC(3, 4, 5, 2))
         {
-            if (InerThereisOpenMillPCCondition2(3, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[291] && !BarwanjyaKeys[18])
+            if (InerThereisOpenMillPCCondition2(3, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[292] && !BarwanjyaKeys[18])
             {
                 BarwanjyaKeys[18] = true;
                 return 68;
@@ -487,7 +487,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
                 BarwanjyaKeys[201] = true;
                 return 75;
             }
-            if (InerThereisOpenMillPCCondition2(1, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[292] && !BarwanjyaKeys[20])
+            if (InerThereisOpenMillPCCondition2(1, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[291] && !BarwanjyaKeys[20])
             {
                 BarwanjyaKeys[20] = true;
                 return 76;
@@ -519,7 +519,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
         }
         if (InnerThereisOpenMillPC(11, 12, 13, 6))
         {
-            if (InerThereisOpenMillPCCondition2(11, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[293] && !BarwanjyaKeys[22])
+            if (InerThereisOpenMillPCCondition2(11, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[294] && !BarwanjyaKeys[22])
             {
                 BarwanjyaKeys[22] = true;
                 return 81;
@@ -583,7 +583,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
                 BarwanjyaKeys[202] = true;
                 return 91;
             }
-            if (InerThereisOpenMillPCCondition2(9, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[294] && !BarwanjyaKeys[24])
+            if (InerThereisOpenMillPCCondition2(9, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[293] && !BarwanjyaKeys[24])
             {
                 BarwanjyaKeys[24] = true;
                 return 92;
@@ -609,7 +609,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
         }
         if (InnerThereisOpenMillPC(19, 20, 21, 10))
         {
-            if (InerThereisOpenMillPCCondition2(19, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[295] && !BarwanjyaKeys[26])
+            if (InerThereisOpenMillPCCondition2(19, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[296] && !BarwanjyaKeys[26])
             {
                 BarwanjyaKeys[26] = true;
                 return 96;
@@ -655,14 +655,14 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
                 BarwanjyaKeys[202] = true;
                 return 103;
             }
-            if (InerThereisOpenMillPCCondition2(17, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[296] && !BarwanjyaKeys[28])
+            if (InerThereisOpenMillPCCondition2(17, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[295] && !BarwanjyaKeys[28])
             {
                 BarwanjyaKeys[28] = true;
                 return 104;
             }
         }
         // In the PC groups 13 to 16, each key in the 291 to 326 range also blocks one corner check
-        // in the PC groups 1 to 12. For example, 291 blocks code 68.
+        // in the PC groups 1 to 12. For example, 291 blocks code 76.
         if (InnerThereisOpenMillPC(2, 10, 18, 13))
         {
             // Code 105 does not share its condition with code 41. It tests MillFoundBarwanjya[20],

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using Facebook.Unity;
+using UnityEngine;
+using Xunit;
+
+public class FacebookTests : GameTest
+{
+	static FacebookAccount Ann()
+	{
+		return new FacebookAccount { Id = "7", Name = "Ann", Friends = { "Bob" } };
+	}
+
+	[Fact]
+	public void AwakeInitializesWithoutALoginWhenReachableAndShowsTheLoginRootWhenNot()
+	{
+		Start();
+		FB.Account = Ann();
+		Assert.DoesNotContain("login dialog", Run("wait 0.1"));
+		Assert.True(FB.IsInitialized);
+		Assert.False(FB.IsLoggedIn);
+		Start(online: false);
+		Run("wait 0.1");
+		Assert.False(FB.IsInitialized);
+		Assert.True(Find("UFBIFirstFBLOgin").activeSelf);
+	}
+
+	[Fact]
+	public void LoginShowsTheAccountsNameAndPictureAndGetsItsFriends()
+	{
+		Start();
+		FB.Account = Ann();
+		string output = Run("wait 0.1", "click FBLoginBTN", "wait 0.1");
+		Assert.Contains("login dialog shown, time scale 0", output);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Find("UIFBLoggedIn").activeSelf);
+		Assert.False(Find("UFBIFirstFBLOgin").activeSelf);
+		Assert.Equal("Welcome Ann", Find("UIFBUserName").GetComponent<TextMesh>().text);
+		Sprite picture = Find("UIFBUserImage").GetComponent<SpriteRenderer>().sprite;
+		Assert.Equal((500f, 500f, 500), (picture.rect.width, picture.rect.height, picture.texture.width));
+		Assert.Contains("{\"data\":[{\"name\":\"Bob\"}]}", output);
+		Assert.Equal(new[] { "public_profile", "email", "user_friends" }, AccessToken.CurrentAccessToken.Permissions);
+	}
+
+	[Fact]
+	public void LoginWithoutAnAccountIsCancelled()
+	{
+		Start();
+		Assert.Contains("User cancelled login", Run("wait 0.1", "click FBLoginBTN", "wait 0.1"));
+		Assert.True(Find("UFBIFirstFBLOgin").activeSelf);
+		Assert.False(FB.IsLoggedIn);
+	}
+
+	[Fact]
+	public void LoginBeforeTheSdkIsInitializedInitializesItThenLogsIn()
+	{
+		Start(online: false);
+		FB.Account = Ann();
+		Run("wait 0.1");
+		Get<FBHolder>().FBLoginBTNClicked();
+		Assert.True(FB.IsInitialized);
+		Assert.True(FB.IsLoggedIn);
+	}
+
+	[Fact]
+	public void TheMenuHidesItsFacebookButtonOnceLoggedIn()
+	{
+		Start();
+		FB.Account = Ann();
+		Run("wait 0.1");
+		Assert.True(Find("MainMenuFBLoginBTN").activeSelf);
+		Get<FBHolder>().FbLogin();
+		Assert.Contains("MainMenuFBLoginBTN hidden", Run("wait 0.1"));
+	}
+
+	[Fact]
+	public void InviteFriendsSendsAnAppRequestWhenLoggedInElseLogsTheError()
+	{
+		Start();
+		Assert.Contains("Error while posting feed", Run("wait 0.1", "click InviteFriends"));
+		FB.Account = Ann();
+		Get<FBHolder>().FbLogin();
+		Assert.Contains("\"request\":\"1\"", Run("click InviteFriends"));
+		Assert.Equal(("your invite you to play this game", (int?)1000), Assert.Single(FB.Account.Requests));
+	}
+
+	[Fact]
+	public void GameSceneShowsTheLoggedInPlayerAndInvitesOnlyWhenLoggedIn()
+	{
+		Start();
+		FB.Account = Ann();
+		Run("wait 0.1");
+		Get<FBHolder>().FbLogin();
+		Run("click OnePlayerBTN");
+		Assert.Equal("Ann", Find("FBUserName").GetComponent<TextMesh>().text);
+		foreach (string image in new[] { "FBImage", "FBImage2" }) {
+			Rect rect = Find(image).GetComponent<SpriteRenderer>().sprite.rect;
+			Assert.Equal((200f, 200f), (rect.width, rect.height));
+		}
+		Get<FBHolder4Invite>().inviteFreinds();
+		Assert.Single(FB.Account.Requests);
+
+		Start();
+		FB.Account = Ann();
+		Run("click OnePlayerBTN");
+		Get<FBHolder4Invite>().inviteFreinds();
+		Assert.Empty(FB.Account.Requests);
+	}
+
+	[Fact]
+	public void ShareFeedPostsTheMessageAndLinkWhenLoggedInElseLogsTheError()
+	{
+		Start();
+		Get<FBHolder>().shareFeed();
+		Assert.Contains("Error while posting feed", Output.ToString());
+		FB.Account = Ann();
+		Get<FBHolder>().FbLogin();
+		Get<FBHolder>().shareFeed();
+		IDictionary<string, string> post = Assert.Single(FB.Account.Posts);
+		Assert.Equal(new[] { "message", "link" }, post.Keys);
+		Assert.StartsWith("https://play.google.com/store/apps/details?id=", post["link"]);
+	}
+}
