@@ -127,7 +127,6 @@ public class Host
 			}
 		}
 		state["audio"] = AudioListener.pause ? "paused" : "on";
-		state["time scale"] = Time.timeScale.ToString(CultureInfo.InvariantCulture);
 		state["joined game"] = Network.ConnectedHost == null ? "none" : Network.ConnectedHost.gameName;
 		AndroidJavaObject activity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
 		state["phone started"] = string.Join("; ", activity.Started.Select(Describe));

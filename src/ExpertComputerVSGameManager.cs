@@ -503,7 +503,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
         int Code = CheckBarwajya();
         if (Code != 0)
         {
-            Debug.Log("Barwanjya " + Code);
+            Debug.Log("Running mill code " + Code);
         }
         bool ClosedMill = false;
         for (int line = 1; line <= 16; line++)

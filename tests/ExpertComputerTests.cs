@@ -100,10 +100,10 @@ public class ExpertComputerTests : GameTest
 	{
 		NewGame();
 		Set(1, 2, 3, 8, 16);
-		Assert.Contains("Barwanjya 1", Run("place 24"));
+		Assert.Contains("Running mill code 1\n", Run("place 24"));
 		Assert.True(game.MillFoundBarwanjya [16]);
 		Set(0, 1);
-		Assert.DoesNotContain("Barwanjya", Run("place 12"));
+		Assert.DoesNotContain("Running mill", Run("place 12"));
 		Set(0, 24);
 		Run("place 20");
 		Assert.False(game.MillFoundBarwanjya [16]);
@@ -114,9 +114,9 @@ public class ExpertComputerTests : GameTest
 	{
 		NewGame();
 		Set(2, 7, 8, 1, 10, 18);
-		Assert.Contains("Barwanjya 105", Run("place 24"));
+		Assert.Contains("Running mill code 105", Run("place 24"));
 		// The computer closed its cross line on 2; its piece on 1 now stands as if moved there.
 		Set(0, 1);
-		Assert.DoesNotContain("Barwanjya 76", Run("place 21"));
+		Assert.DoesNotContain("Running mill code 76", Run("place 21"));
 	}
 }
