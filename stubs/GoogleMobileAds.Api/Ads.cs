@@ -1,7 +1,6 @@
 // Stand-in for the Google Mobile Ads plugin (an ad service is not rebuilt): every ad loads at once
 // and raises its events; an interstitial counts its showings.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
@@ -20,12 +19,8 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-		public readonly int Width, Height;
-
 		public AdSize(int width, int height)
 		{
-			Width = width;
-			Height = height;
 		}
 	}
 
@@ -33,24 +28,16 @@ namespace GoogleMobileAds.Api
 	{
 		public const string TestDeviceSimulator = "SIMULATOR";
 
-		public readonly List<string> TestDevices = new List<string>();
-		public readonly List<string> Keywords = new List<string>();
-		public readonly Dictionary<string, string> Extras = new Dictionary<string, string>();
-		public Gender Gender;
-		public DateTime? Birthday;
-		public bool? ChildDirected;
-
+		// The stand-in serves every request alike, so the builder only chains its calls.
 		public class Builder
 		{
-			readonly AdRequest request = new AdRequest();
-
-			public Builder AddTestDevice(string deviceId) { request.TestDevices.Add(deviceId); return this; }
-			public Builder AddKeyword(string keyword) { request.Keywords.Add(keyword); return this; }
-			public Builder SetGender(Gender gender) { request.Gender = gender; return this; }
-			public Builder SetBirthday(DateTime birthday) { request.Birthday = birthday; return this; }
-			public Builder TagForChildDirectedTreatment(bool tag) { request.ChildDirected = tag; return this; }
-			public Builder AddExtra(string key, string value) { request.Extras[key] = value; return this; }
-			public AdRequest Build() { return request; }
+			public Builder AddTestDevice(string deviceId) { return this; }
+			public Builder AddKeyword(string keyword) { return this; }
+			public Builder SetGender(Gender gender) { return this; }
+			public Builder SetBirthday(DateTime birthday) { return this; }
+			public Builder TagForChildDirectedTreatment(bool tag) { return this; }
+			public Builder AddExtra(string key, string value) { return this; }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 
