@@ -14,10 +14,16 @@ public class Host
 {
 	public bool Ended { get; private set; }
 
+	// The state of the last scene as built, before its scripts woke.
+	Dictionary<string, string> built;
+
 	public void Start()
 	{
 		Engine.Reset();
-		Engine.BuildScene = Scenes.Build;
+		Engine.BuildScene = index => {
+			Scenes.Build(index);
+			built = State();
+		};
 		Engine.LoadScene(0);
 		Console.WriteLine("scene 0 loaded");
 	}
@@ -37,6 +43,17 @@ public class Host
 				Console.WriteLine(words[1] + ": nothing active with an enabled collider to click");
 				return;
 			}
+			Engine.Frame();
+			break;
+		case "call" when words.Length == 3:
+			// As a button whose On Click names the object and the method would.
+			GameObject target = Engine.SceneObjects.FirstOrDefault(o => o.name == words[1]);
+			MonoBehaviour script = target?.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(words[2], Type.EmptyTypes) != null);
+			if (script == null) {
+				Console.WriteLine(words[1] + ": no script with a public method " + words[2]);
+				return;
+			}
+			script.GetType().GetMethod(words[2], Type.EmptyTypes).Invoke(script, null);
 			Engine.Frame();
 			break;
 		case "escape":
@@ -66,7 +83,7 @@ public class Host
 			Ended = true;
 			return;
 		default:
-			Console.WriteLine("commands: click NAME, escape, wait SECONDS, place N, account ID NAME [FRIEND...], host NAME, quit");
+			Console.WriteLine("commands: click NAME, call NAME METHOD, escape, wait SECONDS, place N, account ID NAME [FRIEND...], host NAME, quit");
 			return;
 		}
 		var changes = new List<string>();
@@ -77,6 +94,8 @@ public class Host
 		}
 		if (Engine.SceneObjects.FirstOrDefault() != first) {
 			changes.Add("scene " + Engine.SceneIndex + " loaded");
+			// The texts and pictures that the scene's scripts set while it loaded.
+			changes.AddRange(State().Where(a => (a.Key.EndsWith(" text") || a.Key.EndsWith(" sprite")) && built[a.Key] != a.Value).Select(a => a.Key + " " + a.Value));
 		} else {
 			Dictionary<string, string> after = State();
 			foreach (KeyValuePair<string, string> item in after.Where(a => !before.TryGetValue(a.Key, out string old) || old != a.Value)) {

@@ -90,19 +90,13 @@ public class FacebookTests : GameTest
 		FB.Account = Ann();
 		Run("wait 0.1");
 		Get<FBHolder>().FbLogin();
-		Run("click OnePlayerBTN");
-		Assert.Equal("Ann", Find("FBUserName").GetComponent<TextMesh>().text);
-		foreach (string image in new[] { "FBImage", "FBImage2" }) {
-			Rect rect = Find(image).GetComponent<SpriteRenderer>().sprite.rect;
-			Assert.Equal((200f, 200f), (rect.width, rect.height));
-		}
-		Get<FBHolder4Invite>().inviteFreinds();
+		Assert.Contains("scene 1 loaded\nFBUserName text \"Ann\"\nFBImage sprite 200x200\nFBImage2 sprite 200x200\n", Run("click OnePlayerBTN").Replace("\r", ""));
+		Run("call FBHolder4Invite inviteFreinds");
 		Assert.Single(FB.Account.Requests);
 
 		Start();
 		FB.Account = Ann();
-		Run("click OnePlayerBTN");
-		Get<FBHolder4Invite>().inviteFreinds();
+		Run("click OnePlayerBTN", "call FBHolder4Invite inviteFreinds");
 		Assert.Empty(FB.Account.Requests);
 	}
 
@@ -110,11 +104,10 @@ public class FacebookTests : GameTest
 	public void ShareFeedPostsTheMessageAndLinkWhenLoggedInElseLogsTheError()
 	{
 		Start();
-		Get<FBHolder>().shareFeed();
-		Assert.Contains("Error while posting feed", Output.ToString());
+		Assert.Contains("Error while posting feed", Run("call MainShowManager shareFeed"));
 		FB.Account = Ann();
 		Get<FBHolder>().FbLogin();
-		Get<FBHolder>().shareFeed();
+		Run("call MainShowManager shareFeed");
 		IDictionary<string, string> post = Assert.Single(FB.Account.Posts);
 		Assert.Equal(new[] { "message", "link" }, post.Keys);
 		Assert.StartsWith("https://play.google.com/store/apps/details?id=", post["link"]);

@@ -9,8 +9,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs the game as the example does, each test in a folder of its own (for Moves.db), with the
-/// console captured and the reachability check sent to 127.0.0.1 through HTTP_PROXY.
+/// Runs the game as the example does, each test in a folder of its own (for Moves.db and
+/// PlayerPrefs.txt), with the console captured and the reachability check sent to 127.0.0.1
+/// through HTTP_PROXY.
 /// </summary>
 public abstract class GameTest : IDisposable
 {

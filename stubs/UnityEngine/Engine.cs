@@ -54,7 +54,7 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			Time.deltaTime = 0f;
 			AudioListener.pause = false;
-			PlayerPrefs.Values.Clear();
+			PlayerPrefs.Load();
 			MasterServer.Reset();
 			Network.ConnectedHost = null;
 			AndroidJavaClass.ResetDevice();

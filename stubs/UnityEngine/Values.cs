@@ -3,6 +3,9 @@
 // the application.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -126,9 +129,23 @@ namespace UnityEngine
 	}
 
 	/// <summary>Kept for the run, as the host has no disk of its own for them.</summary>
+	/// <summary>Save keeps the values in a file of the working folder, as a phone keeps them between launches.</summary>
 	public static class PlayerPrefs
 	{
+		internal const string FileName = "PlayerPrefs.txt";
 		internal static readonly Dictionary<string, float> Values = new Dictionary<string, float>();
+
+		/// <summary>Starts a run from what the last Save kept, one "key value" a line.</summary>
+		internal static void Load()
+		{
+			Values.Clear();
+			if (File.Exists(FileName)) {
+				foreach (string line in File.ReadAllLines(FileName)) {
+					int space = line.LastIndexOf(' ');
+					Values[line.Substring(0, space)] = float.Parse(line.Substring(space + 1), CultureInfo.InvariantCulture);
+				}
+			}
+		}
 
 		public static float GetFloat(string key)
 		{
@@ -142,6 +159,7 @@ namespace UnityEngine
 
 		public static void Save()
 		{
+			File.WriteAllLines(FileName, Values.Select(v => v.Key + " " + v.Value.ToString("R", CultureInfo.InvariantCulture)));
 		}
 	}
 
