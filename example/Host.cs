@@ -46,14 +46,10 @@ public class Host
 			Engine.Frame();
 			break;
 		case "call" when words.Length == 3:
-			// As a button whose On Click names the object and the method would.
-			GameObject target = Engine.SceneObjects.FirstOrDefault(o => o.name == words[1]);
-			MonoBehaviour script = target?.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(words[2], Type.EmptyTypes) != null);
-			if (script == null) {
+			if (!Engine.Call(words[1], words[2])) {
 				Console.WriteLine(words[1] + ": no script with a public method " + words[2]);
 				return;
 			}
-			script.GetType().GetMethod(words[2], Type.EmptyTypes).Invoke(script, null);
 			Engine.Frame();
 			break;
 		case "escape":

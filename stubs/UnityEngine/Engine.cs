@@ -92,6 +92,16 @@ namespace UnityEngine
 			return go != null;
 		}
 
+		/// <summary>Calls the public method without arguments of the first script on the named object
+		/// that has one, as a button whose On Click names them does; false if there is none.</summary>
+		public static bool Call(string name, string method)
+		{
+			MonoBehaviour script = Objects.FirstOrDefault(o => o.name == name)?.components.OfType<MonoBehaviour>()
+				.FirstOrDefault(b => b.GetType().GetMethod(method, Type.EmptyTypes) != null);
+			script?.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null);
+			return script != null;
+		}
+
 		public static void PressEscape()
 		{
 			escapePending = true;

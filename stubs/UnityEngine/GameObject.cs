@@ -39,11 +39,6 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public T[] GetComponents<T>()
-		{
-			return components.OfType<T>().ToArray();
-		}
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			var component = new T();
