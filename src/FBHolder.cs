@@ -22,6 +22,8 @@ public class FBHolder : MonoBehaviour {
 
 	public int PhotoSize = 500; // size of the photo to get from FB
 
+	int ProfileRetries, PicRetries, FriendsRetries; // retries left for each Graph request
+
 	void Awake() // no Start() to make sure of the order in "ExecutionOrder"
 	{
 		// Raises the name text's sorting order so it draws above renderers with a lower order in
@@ -144,6 +146,8 @@ public class FBHolder : MonoBehaviour {
 			foreach (string perm in aToken.Permissions) {
 				Debug.Log(perm);
 			}
+			// posting to the feed needs publish permission, asked for apart from the read ones
+			FB.LogInWithPublishPermissions(new List<string>() { "publish_actions" }, AuthWriteCallback);
 		}
 		else {
 
@@ -182,7 +186,8 @@ public class FBHolder : MonoBehaviour {
 			UIFBLoggedIn.SetActive (true);
 			UFBIFirstFBLOgin.SetActive (false);
 			// The three Graph requests are independent and finish in any order; each callback
-			// reissues its own request on error with no limit.
+			// reissues its own request on error, three times at most.
+			ProfileRetries = PicRetries = FriendsRetries = 3;
 			FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());
 			FB.API(Util.GetPictureURL("me", PhotoSize, PhotoSize), HttpMethod.GET, FetchProfilePicCallback, new Dictionary<string, string>());
 			FB.API("/me/taggable_friends", HttpMethod.GET, FetchFriendsCallback, new Dictionary<string, string>());
@@ -203,7 +208,9 @@ public class FBHolder : MonoBehaviour {
 		{
 			Debug.Log("Error getting User name");
 
-			FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());
+			if (ProfileRetries-- > 0) {
+				FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());
+			}
 		}
 		else 
 		{
@@ -225,15 +232,17 @@ public class FBHolder : MonoBehaviour {
 			Debug.Log("Error getting User Image");
 
 			// try again
-			FB.API(Util.GetPictureURL("me", PhotoSize, PhotoSize), HttpMethod.GET, FetchProfilePicCallback, new Dictionary<string, string>());
+			if (PicRetries-- > 0) {
+				FB.API(Util.GetPictureURL("me", PhotoSize, PhotoSize), HttpMethod.GET, FetchProfilePicCallback, new Dictionary<string, string>());
+			}
 		}
 		else 
 		{
 			// result.Texture is the image received from FB as a Texture2D
 			SpriteRenderer checkSpri = UIFBUserImage.GetComponent<SpriteRenderer>();
-			// The rect spans PhotoSize x PhotoSize from the bottom-left, so the texture must be at
-			// least that large; the pivot is the bottom-left corner.
-			checkSpri.sprite = Sprite.Create(result.Texture, new Rect(0,0, PhotoSize, PhotoSize), new Vector2(0,0));
+			// The rect spans the whole texture, which is smaller than PhotoSize when the photo is;
+			// the pivot is the bottom-left corner.
+			checkSpri.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0,0));
 		}
 	}
 	void FetchFriendsCallback(IGraphResult result)
@@ -243,7 +252,9 @@ public class FBHolder : MonoBehaviour {
 			Debug.Log("Error getting User frinds");
 
 			// try again
-			FB.API("/me/taggable_friends", HttpMethod.GET, FetchFriendsCallback, new Dictionary<string, string>());
+			if (FriendsRetries-- > 0) {
+				FB.API("/me/taggable_friends", HttpMethod.GET, FetchFriendsCallback, new Dictionary<string, string>());
+			}
 		}
 		else 
 		{
@@ -291,9 +302,9 @@ public class FBHolder : MonoBehaviour {
 			});
 
 		}
-		catch
+		catch (System.Exception e)
 		{
-
+			Debug.Log("Error " + e.Message);
 		}
 	}
 }

@@ -14,10 +14,11 @@ public class FBHolder4Invite : MonoBehaviour {
 	public GameObject FBImage2; // an image to show user image
 	public GameObject FBUserName; // a text to show user name
 	/// <summary>
-	/// Has no default, so it stays 0 unless set in the Inspector, which gives an empty sprite rect.
+	/// Has no default, so it stays 0 unless set in the Inspector.
 	/// </summary>
 	public int PhotoSize2; // size of the photo to get from FB
 	bool CallPhotoFBAPIOnce = false;
+	int ProfileRetries = 3, PicRetries = 3; // retries left for each Graph request
 	void Awake() // no Start() to make sure of the order in "ExecutionOrder"
 	{
 
@@ -46,7 +47,9 @@ public class FBHolder4Invite : MonoBehaviour {
 		{
 			Debug.Log("Error getting User name");
 
-			FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());
+			if (ProfileRetries-- > 0) {
+				FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());
+			}
 		}
 		else 
 		{
@@ -66,7 +69,9 @@ public class FBHolder4Invite : MonoBehaviour {
 			Debug.Log("Error getting User Image");
 
 			// try again
-			FB.API(Util.GetPictureURL("me", PhotoSize2, PhotoSize2), HttpMethod.GET, FetchProfilePicCallback, new Dictionary<string, string>());
+			if (PicRetries-- > 0) {
+				FB.API(Util.GetPictureURL("me", PhotoSize2, PhotoSize2), HttpMethod.GET, FetchProfilePicCallback, new Dictionary<string, string>());
+			}
 		}
 		else 
 		{
@@ -75,8 +80,8 @@ public class FBHolder4Invite : MonoBehaviour {
 			SpriteRenderer checkSpri2 = FBImage2.GetComponent<SpriteRenderer>();
 			// Each renderer gets its own sprite from the same texture, with the pivot just above
 			// the center.
-			checkSpri.sprite = Sprite.Create(result.Texture, new Rect(0,0, PhotoSize2, PhotoSize2), new Vector2(0.5f,0.53f));
-			checkSpri2.sprite = Sprite.Create(result.Texture, new Rect(0,0, PhotoSize2, PhotoSize2), new Vector2(0.5f,0.53f));
+			checkSpri.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0.5f,0.53f));
+			checkSpri2.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0.5f,0.53f));
 		}
 	}
 	public void inviteFreinds() {

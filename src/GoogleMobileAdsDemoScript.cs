@@ -26,6 +26,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         RequestInterstitial();
     }
 
+    public void OnDestroy()
+    {
+        bannerView.Destroy();
+        interstitial.Destroy();
+    }
+
 	// Update is called once per frame
 	public void Update()
 	{
@@ -60,8 +66,6 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             .AddTestDevice(AdRequest.TestDeviceSimulator)
             .AddTestDevice("0123456789ABCDEF0123456789ABCDEF")
             .AddKeyword("game")
-            .SetGender(Gender.Male)
-            .SetBirthday(new DateTime(1985, 1, 1))
             .TagForChildDirectedTreatment(false)
             .AddExtra("color_bg", "9B30FF")
             .Build();

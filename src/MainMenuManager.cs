@@ -429,6 +429,7 @@ public class MainMenuManager : MonoBehaviour
 	/// </summary>
 	public IEnumerator ShareScreenshot ()
 	{
+		isProcessing = true;
 		yield return new WaitForEndOfFrame ();
 		
 		AndroidJavaClass intentClass = new AndroidJavaClass ("android.content.Intent");
@@ -445,6 +446,7 @@ public class MainMenuManager : MonoBehaviour
 		
 		AndroidJavaObject jChooser = intentClass.CallStatic<AndroidJavaObject> ("createChooser", intentObject, "Share Via");
 		currentActivity.Call ("startActivity", jChooser);
+		isProcessing = false;
 	}
 	
 	
@@ -582,8 +584,9 @@ public class MainMenuManager : MonoBehaviour
 	public void CloseBTNClicked ()
 	{
 		audioSrc.PlayOneShot (BtnClickedFX);
-		// Resets the counter so the next Next/Back counts from slide 1.
+		// Resets the counter and the slide shown, so the tutorial opens again on slide 1.
 		TutorialNumber = 1;
+		TutorialSlider ();
 		TutorialGO.SetActive (false);
 
 	}

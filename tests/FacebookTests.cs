@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Facebook.Unity;
 using UnityEngine;
 using Xunit;
@@ -38,7 +39,35 @@ public class FacebookTests : GameTest
 		Sprite picture = Find("UIFBUserImage").GetComponent<SpriteRenderer>().sprite;
 		Assert.Equal((500f, 500f, 500), (picture.rect.width, picture.rect.height, picture.texture.width));
 		Assert.Contains("{\"data\":[{\"name\":\"Bob\"}]}", output);
-		Assert.Equal(new[] { "public_profile", "email", "user_friends" }, AccessToken.CurrentAccessToken.Permissions);
+		Assert.Equal(new[] { "public_profile", "email", "user_friends", "publish_actions" }, AccessToken.CurrentAccessToken.Permissions);
+	}
+
+	[Fact]
+	public void APictureSmallerThanTheSizeAskedForFillsTheSprites()
+	{
+		Start();
+		FB.Account = Ann();
+		FB.Account.PictureSize = 100;
+		Run("wait 0.1", "click FBLoginBTN", "wait 0.1");
+		Assert.Equal(100f, Find("UIFBUserImage").GetComponent<SpriteRenderer>().sprite.rect.width);
+		Assert.Contains("FBImage sprite 100x100\nFBImage2 sprite 100x100\n", Run("click OnePlayerBTN").Replace("\r", ""));
+	}
+
+	[Fact]
+	public void GraphRequestsThatKeepFailingAreRetriedThreeTimesOnly()
+	{
+		Start();
+		FB.Account = Ann();
+		Run("wait 0.1", "click FBLoginBTN", "wait 0.1");
+		FB.Offline = true;
+		// The read login and then the publish login each send the three requests.
+		string menu = Run("call MainShowManager FbLogin");
+		Assert.Equal(8, Regex.Matches(menu, "Error getting User name").Count);
+		Assert.Equal(8, Regex.Matches(menu, "Error getting User frinds").Count);
+		// The game scene asks for the picture in Awake and again in Start, with three retries between them.
+		string game = Run("click OnePlayerBTN", "wait 0.1");
+		Assert.Equal(4, Regex.Matches(game, "Error getting User name").Count);
+		Assert.Equal(5, Regex.Matches(game, "Error getting User Image").Count);
 	}
 
 	[Fact]

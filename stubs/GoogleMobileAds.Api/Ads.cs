@@ -4,13 +4,6 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-	public enum Gender
-	{
-		Unknown,
-		Male,
-		Female
-	}
-
 	public enum AdPosition
 	{
 		Top,
@@ -33,8 +26,6 @@ namespace GoogleMobileAds.Api
 		{
 			public Builder AddTestDevice(string deviceId) { return this; }
 			public Builder AddKeyword(string keyword) { return this; }
-			public Builder SetGender(Gender gender) { return this; }
-			public Builder SetBirthday(DateTime birthday) { return this; }
 			public Builder TagForChildDirectedTreatment(bool tag) { return this; }
 			public Builder AddExtra(string key, string value) { return this; }
 			public AdRequest Build() { return new AdRequest(); }
@@ -66,6 +57,11 @@ namespace GoogleMobileAds.Api
 		{
 			loaded = true;
 			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void Destroy()
+		{
+			loaded = false;
 		}
 
 		protected void Opening()

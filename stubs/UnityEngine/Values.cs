@@ -84,6 +84,9 @@ namespace UnityEngine
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
+			if (rect.x < 0 || rect.y < 0 || rect.x + rect.width > texture.width || rect.y + rect.height > texture.height) {
+				throw new ArgumentException("Could not create a sprite of " + rect.width + "x" + rect.height + " from a " + texture.width + "x" + texture.height + " texture");
+			}
 			return new Sprite { texture = texture, rect = rect, pivot = pivot };
 		}
 	}
