@@ -27,12 +27,10 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
         // This opens a separate DataService on Moves.db for the ladder. All 40 queries run through
         // db._connection.
         var db = new DataService("Moves.db");
-        // ToList takes a snapshot, so Moves.Count reflects MovesList as GetDB left it.
-        var Moves = MovesList.ToList();
         // The gate is MovesList having any entry. When it is empty, no query runs and the computer
         // goes straight to FindBestPlace4Set. This happens even if the table holds rows with a
         // matching Oldboard field.
-        if (Moves.Count > 0)
+        if (MovesList.Count > 0)
         {
             // Step 1 is the strongest candidate: a row for this exact board where Player 2 formed
             // a mill and NumOfMillsPC is at least 2. Within every step the code takes the last row

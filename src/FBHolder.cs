@@ -215,7 +215,7 @@ public class FBHolder : MonoBehaviour {
 		else 
 		{
 			Debug.Log(result.RawResult);
-			Dictionary<string, object> profile = (Dictionary<string, object>)result.ResultDictionary;
+			var profile = result.ResultDictionary;
 
 			TextMesh txt = this.UIFBUserName.GetComponent<TextMesh> ();
 

@@ -54,7 +54,7 @@ public class FBHolder4Invite : MonoBehaviour {
 		else 
 		{
 			Debug.Log(result.RawResult);
-			Dictionary<string, object> profile = (Dictionary<string, object>)result.ResultDictionary;
+			var profile = result.ResultDictionary;
 
 			TextMesh txt = FBUserName.GetComponent<TextMesh> ();
 
