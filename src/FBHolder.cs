@@ -239,10 +239,10 @@ public class FBHolder : MonoBehaviour {
 		else 
 		{
 			// result.Texture is the image received from FB as a Texture2D
-			SpriteRenderer checkSpri = UIFBUserImage.GetComponent<SpriteRenderer>();
+			SpriteRenderer spriteRenderer = UIFBUserImage.GetComponent<SpriteRenderer>();
 			// The rect spans the whole texture, which is smaller than PhotoSize when the photo is;
 			// the pivot is the bottom-left corner.
-			checkSpri.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0,0));
+			spriteRenderer.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0,0));
 		}
 	}
 	void FetchFriendsCallback(IGraphResult result)
@@ -293,11 +293,11 @@ public class FBHolder : MonoBehaviour {
 			var httpRequest = new Request("get", "http://api.example/public/index.php/api/getStores");
 			httpRequest.Send((request) => {
 				Debug.Log("Error " + request.response.Text);
-				Users rrr = JsonMapper.ToObject<Users>(request.response.Text);
-				Debug.Log("Error "+rrr.status);
-				for (int ix = 0; ix < rrr.result.Count; ix++)
+				Users users = JsonMapper.ToObject<Users>(request.response.Text);
+				Debug.Log("Error "+users.status);
+				for (int ix = 0; ix < users.result.Count; ix++)
 				{
-					Debug.Log("Error id : " + rrr.result[ix].id+"   name : "+rrr.result[ix].name);
+					Debug.Log("Error id : " + users.result[ix].id+"   name : "+users.result[ix].name);
 				}
 			});
 

@@ -76,12 +76,12 @@ public class FBHolder4Invite : MonoBehaviour {
 		else 
 		{
 			// result.Texture is the image received from FB as a Texture2D
-			SpriteRenderer checkSpri = FBImage.GetComponent<SpriteRenderer>();
-			SpriteRenderer checkSpri2 = FBImage2.GetComponent<SpriteRenderer>();
+			SpriteRenderer spriteRenderer = FBImage.GetComponent<SpriteRenderer>();
+			SpriteRenderer spriteRenderer2 = FBImage2.GetComponent<SpriteRenderer>();
 			// Each renderer gets its own sprite from the same texture, with the pivot just above
 			// the center.
-			checkSpri.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0.5f,0.53f));
-			checkSpri2.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0.5f,0.53f));
+			spriteRenderer.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0.5f,0.53f));
+			spriteRenderer2.sprite = Sprite.Create(result.Texture, new Rect(0,0, result.Texture.width, result.Texture.height), new Vector2(0.5f,0.53f));
 		}
 	}
 	public void inviteFreinds() {
